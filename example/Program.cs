@@ -68,7 +68,7 @@ void Tap(string method, string[] numbers)
 		.FirstOrDefault(b => b.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)?.GetParameters().Length == values.Length);
 	if (target == null || values.Contains(int.MinValue))
 	{
-		Console.WriteLine("no button calls " + line.Substring(line.IndexOf(method)));
+		Console.WriteLine("no button calls " + string.Join(" ", numbers.Prepend(method)));
 		return;
 	}
 	Host.Call(target, method, values.Cast<object>().ToArray());

@@ -45,7 +45,7 @@ public class CarSelectionTests : Play
 		Assert.Equal("Watch  1  Video", Text("CounterText2"));
 		Tap<CarSelctionManager>(c => c.Unlock());
 		Assert.True(Shown("SelectBtn2"));
-		Assert.Equal("Watch  2  Video", GameObject.Find("CounterText2").GetComponent<Text>().text);
+		Assert.Equal("Watch  2  Video", Text("CounterText2"));
 	}
 
 	[Fact]
