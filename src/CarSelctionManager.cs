@@ -125,14 +125,14 @@ public class CarSelctionManager : MonoBehaviour {
         // order.
         if (LockImage[parameterOnClick].activeSelf && !LockImage[parameterOnClick-1].activeSelf)
         {
-            // Counts 2, 1, then back to 2.
+            // Counts 2, 1, then back to 2; the car unlocks on the second video.
             VideoCounter--;
             if(VideoCounter==0)
             {
                 VideoCounter = 2;
+                PlayerPrefs.SetInt("Car" + parameterOnClick, 1);
+                ActivateCar();
             }
-            PlayerPrefs.SetInt("Car" + parameterOnClick, 1);
-            ActivateCar();
         }
 
     }

@@ -37,14 +37,15 @@ public class CarSelectionTests : Play
 		Tap<CarSelctionManager>(c => c.SpriteSetting(1));
 		Tap<CarSelctionManager>(c => c.Unlock());
 		Assert.Contains("Unity Ads: rewardedVideo shown", output.ToString());
+		Assert.True(Shown("LockImage1"));
+		Assert.Equal(0, PlayerPrefs.GetInt("Car1"));
+		Assert.Equal("Watch  1  Video", Text("CounterText1"));
+
+		Tap<CarSelctionManager>(c => c.Unlock());
 		Assert.True(Shown("SelectBtn1"));
 		Assert.False(Shown("LockImage1") || Shown("WatchVideoBtn1"));
 		Assert.Equal(1, PlayerPrefs.GetInt("Car1"));
-
 		Tap<CarSelctionManager>(c => c.SpriteSetting(2));
-		Assert.Equal("Watch  1  Video", Text("CounterText2"));
-		Tap<CarSelctionManager>(c => c.Unlock());
-		Assert.True(Shown("SelectBtn2"));
 		Assert.Equal("Watch  2  Video", Text("CounterText2"));
 	}
 
@@ -53,6 +54,7 @@ public class CarSelectionTests : Play
 	{
 		Advertisement.Result = ShowResult.Failed;
 		Tap<CarSelctionManager>(c => c.SpriteSetting(1));
+		Tap<CarSelctionManager>(c => c.Unlock());
 		Tap<CarSelctionManager>(c => c.Unlock());
 		Assert.Contains("AppLovin: rewarded video shown", output.ToString());
 		Assert.True(Shown("SelectBtn1"));
