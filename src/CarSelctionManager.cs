@@ -69,7 +69,6 @@ public class CarSelctionManager : MonoBehaviour {
         Audio[1].Play();
         Audio[0].Stop();
         LoadingPanel.SetActive(true);
-        GameController gc = GetComponent<GameController>();
 
         // The chosen index is stored under "Car"; setting Right above makes Update run the loading
         // bar.
