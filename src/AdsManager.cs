@@ -518,7 +518,7 @@ public class AdsManager
 		{
 			// The ErrorAlert prefab must have a Text component on its first child's first child,
 			// or this line cannot set the message.
-			GameObject Alert = (GameObject)GameObject.Instantiate(ErrorAlert);
+			GameObject Alert = GameObject.Instantiate(ErrorAlert);
 			Alert.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = "Failed to load video! \nPlease check your Network Connection or try again later";
 		}
 	}
@@ -592,7 +592,7 @@ public class AdsManager
 				Ads.OnRequestInterstitialFailedWithZone += (zoneId) => {
 				if(zoneId == AC_zoneIds[1])
 				{
-					GameObject Alert = (GameObject)GameObject.Instantiate(ErrorAlert);
+					GameObject Alert = GameObject.Instantiate(ErrorAlert);
 					Alert.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = "Failed to load video! \nPlease check your Network Connection or try again later";
 				}
 					
@@ -697,7 +697,7 @@ public class AdsManager
 			{
 				AppLovin.LoadRewardedInterstitial();
 				if(showLog){Debug.Log("The ad failed to be shown.");}
-				GameObject Alert = (GameObject)GameObject.Instantiate(ErrorAlert);
+				GameObject Alert = GameObject.Instantiate(ErrorAlert);
 				Alert.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = "Failed to load video!\n Please check your Network Connection or try again later";
 			}
 		}
@@ -725,7 +725,7 @@ public class AdsManager
 			// failures stay silent.
 			if(isRewarded)
 			{
-				GameObject Alert = (GameObject)GameObject.Instantiate(ErrorAlert);
+				GameObject Alert = GameObject.Instantiate(ErrorAlert);
 				Alert.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = "Failed to load video! \nPlease check your Network Connection or try again later";
 			}
 		}
@@ -790,7 +790,7 @@ public class AdsManager
 			else
 			{
 				if(showLog){Debug.Log("The ad failed to be shown.");}
-				GameObject Alert = (GameObject)GameObject.Instantiate(ErrorAlert);
+				GameObject Alert = GameObject.Instantiate(ErrorAlert);
 				Alert.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = "Failed to load video! \nPlease check your Network Connection or try again later";
 			}
 		}
@@ -814,7 +814,7 @@ public class AdsManager
 			else
 			{
 				if(showLog){Debug.Log("The ad failed to be shown.");}
-				GameObject Alert = (GameObject)GameObject.Instantiate(ErrorAlert);
+				GameObject Alert = GameObject.Instantiate(ErrorAlert);
 				Alert.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = "Failed to load video! \nPlease check your Network Connection or try again later";
 			}
 		}
@@ -936,11 +936,11 @@ public class AdsManager
 				break;
 		case ShowResult.Skipped:
 				if(showLog){Debug.LogWarning("The ad was skipped before reaching the end.");}
-				GameObject Alert = (GameObject)GameObject.Instantiate(ErrorAlert);
+				GameObject Alert = GameObject.Instantiate(ErrorAlert);
 				Alert.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = "Video was skipped before reaching the end";
 				break;
 		case ShowResult.Failed:
-				GameObject Alert1 = (GameObject)GameObject.Instantiate(ErrorAlert);
+				GameObject Alert1 = GameObject.Instantiate(ErrorAlert);
 				Alert1.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = "Failed to load video! \nPlease check your Network Connection or try again later";
 				break;
 		}

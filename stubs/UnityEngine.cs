@@ -21,9 +21,9 @@ namespace UnityEngine
 		public virtual string name { get; set; }
 
 		/// <summary>Copies a GameObject with its children and their components into the open scene.</summary>
-		public static Object Instantiate(Object original)
+		public static T Instantiate<T>(T original) where T : Object
 		{
-			return ((GameObject)original).Copy(null);
+			return (T)(Object)(original as GameObject).Copy(null);
 		}
 
 		public static void DontDestroyOnLoad(Object target)
