@@ -1,7 +1,7 @@
-// Stand-in for the Unity engine (UnityEngine, UnityEngine.SceneManagement, UnityEngine.UI and
-// UnityEngine.AI). Unity can't run here: this plain stand-in holds only the members that the game's
-// scripts call, and Host, through which a program or a test plays the engine's part: it registers
-// the scenes and prefabs, opens scenes, runs frames, presses keys and starts clean.
+// Stand-in for the Unity engine (UnityEngine, UnityEngine.SceneManagement and UnityEngine.UI).
+// Unity can't run here: this plain stand-in holds only the members that the game's scripts call,
+// and Host, through which a program or a test plays the engine's part: it registers the scenes and
+// prefabs, opens scenes, runs frames, presses keys and starts clean.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -559,13 +559,5 @@ namespace UnityEngine.UI
 	public class Image : Behaviour
 	{
 		public float fillAmount = 1;
-	}
-}
-
-namespace UnityEngine.AI
-{
-	// The scripts name this namespace but use none of its types; one is needed for it to exist.
-	internal static class Navigation
-	{
 	}
 }
