@@ -150,7 +150,7 @@ public class CarSelctionManager : MonoBehaviour {
 		fillbar.GetComponent<Image> ().fillAmount = CurrentAmount / 100;
 
 		// "####" prints no digits for 0, so only "%" shows at the start; 37.6 shows as "38%".
-		LoadingIndicator.text = string.Empty + CurrentAmount.ToString ("####") + "%";
+		LoadingIndicator.text = CurrentAmount.ToString ("####") + "%";
 
 	}
 

@@ -100,7 +100,7 @@ public class MenuManger : MonoBehaviour {
         }
         fillbar.GetComponent<Image>().fillAmount = CurrentAmount / 100;
 
-        LoadingIndicator.text = string.Empty + CurrentAmount.ToString("####") + "%";
+        LoadingIndicator.text = CurrentAmount.ToString("####") + "%";
 
     }
 }
